@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class Debugs : MonoBehaviour {
+	
+	public void ForgetPlayerPrefs() {
+		PlayerPrefs.DeleteAll ();
+	}
+
+}
