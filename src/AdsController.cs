@@ -44,8 +44,8 @@ public class AdsController : MonoBehaviour
     {
         // The banner is loaded hidden here and only appears once ShowBanner is called.
         RequestBanner();
-        // AdColony is configured only in the SplashScreen scene; other scenes rely on that earlier
-        // setup.
+        // AdColony is configured only in the SplashScreen scene; the controller that shows an
+        // AdColony ad takes its result (ShowAdColonyAd).
         if (useAdColony && Application.loadedLevelName == "SplashScreen")
         {
             InitializeAdColony();
@@ -242,6 +242,7 @@ public class AdsController : MonoBehaviour
         if (AdColony.IsV4VCAvailable(zoneID))
         {                                      // Check if an ad is not already playing or failed to load.
             Debug.Log("Play AdColony V4VC Ad");
+            AdColony.OnV4VCResult = OnV4VCResult;
             AdColony.ShowV4VC(false, zoneID); // Play a video ad.
 
         }

@@ -62,6 +62,8 @@ public class CharactersController : MonoBehaviour {
 
 			randomedChar = charName;
 
+			SetRandomedCharacterDetails(charName);
+			surpriseCharacterTextPanel.SetActive(true);
 		}
 	}
 
