@@ -23,6 +23,7 @@ public class GameTests
 		Assert.False(Shows("Instructions: "));
 		Collect();
 		Assert.Equal("2", Text("Score"));
+		Assert.InRange(GameObject.FindGameObjectsWithTag("Collectible").Single(ball => !ball.GetComponent<CollectibleController>().collected).transform.position.y, -2f, 0.5f);
 		Miss();
 		Assert.Equal(1f, GameObject.Find("Player").transform.rotation.z, 3);
 		Assert.Equal(GameObject.Find("Player").transform.position.y - 0.2f, GameObject.Find("X").transform.position.y, 0.5f);
