@@ -107,7 +107,7 @@ static class Scenes
 		CharactersController characters = controllers.AddComponent<CharactersController>();
 		PopupMenuController popups = Make("PopupMenu").AddComponent<PopupMenuController>();
 		SoundController sound = Make("SoundController").AddComponent<SoundController>();
-		Make("Debugs").AddComponent<Debugs>();
+		Debugs debugs = Make("Debugs").AddComponent<Debugs>();
 		Add<BackButton>(Make("BackButton"), b => { b.sceneToLoad = "Quit"; b.loadLevels = loadLevels; });
 
 		// The character row; the selector sits over the first character.
@@ -134,7 +134,7 @@ static class Scenes
 		}
 		GameObject eggy = GameObject.Find("Eggy");
 		Add<EggyGirlController>(eggy, e => { e.eggyCharObject = eggy; e.eggyGirlColor = new Color(1, 0.4f, 0.7f, 1); e.eggyGirlSprite = Art("Eggy Girl"); e.eggyGirlSpriteBlink = Art("Eggy Girl blink"); });
-		Label("CharactersCount", null, "", 0, 4);
+		characters.charactersNumberLabel = Label("CharactersCount", null, "", 0, 4);
 
 		GameObject selector = Make("Selector", null, 0, 0);
 		Box(selector, 0.5f, 0.5f, true);
@@ -189,7 +189,7 @@ static class Scenes
 		GameObject settings = Popup("SettingsPopup");
 		Press("Music", settings, sound.MusicButton, -1);
 		Press("SFX", settings, sound.SFXButton, 1);
-		Press("Reset", settings, GameObject.Find("Debugs").GetComponent<Debugs>().ForgetPlayerPrefs, 0, -1);
+		Press("Reset", settings, debugs.ForgetPlayerPrefs, 0, -1);
 		sound.musicSoundWaves = Picture("MusicWaves", settings, -1, 1);
 		sound.sfxSoundWaves = Picture("SFXWaves", settings, 1, 1);
 		sound.musicList = new[] { Sound("MenuMusic") };
@@ -234,7 +234,6 @@ static class Scenes
 		characters.buyButton = Press("Buy", presentPopup, present.OpenPresent, 0, -2).gameObject;
 		characters.playCharButton = Press("PlaySurprise", presentPopup, characters.PlaySurprise, 0, -2).gameObject;
 		characters.buttonsPanel = buttons;
-		characters.charactersNumberLabel = GameObject.Find("CharactersCount").GetComponent<Text>();
 		Press("Close", presentPopup, () => { characters.CleanPresentOpeningGui(); characters.ActivateButtons(); popups.CloseGui("PresentPopup"); }, 2, 3);
 		surprise.SetActive(false);
 		characters.playCharButton.SetActive(false);
