@@ -103,6 +103,11 @@ public class AdsController : MonoBehaviour
     {
         bannerView.Destroy();
     }
+
+    void OnDestroy()
+    {
+        bannerView.Destroy();
+    }
     #endregion
 
     #region Video ADS
@@ -161,7 +166,7 @@ public class AdsController : MonoBehaviour
     {
         if (!Advertisement.isInitialized)
         {
-            Advertisement.Initialize(gameIDForAndroid);
+            Advertisement.Initialize(Application.platform == RuntimePlatform.IPhonePlayer ? gameIDForIOS : gameIDForAndroid);
         }
     }
 

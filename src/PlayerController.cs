@@ -177,7 +177,7 @@ public class PlayerController : MonoBehaviour {
 	}
 
 	void OnTriggerExit2D(Collider2D coll){
-		if (coll.gameObject.tag == "Collectible"){
+		if (coll.gameObject.tag == "Collectible" && coll.gameObject.GetComponent<CollectibleController>() == currentCollectibleCollidedWith){
 			currentCollectibleCollidedWith = null;
 		}
 	}

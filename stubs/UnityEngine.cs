@@ -271,9 +271,13 @@ namespace UnityEngine
 		public static float deltaTime { get; internal set; }
 	}
 
+	public enum RuntimePlatform { Android, IPhonePlayer }
+
 	public static class Application
 	{
 		public static int targetFrameRate = -1;
+		// The host plays the Android build.
+		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
 		public static string loadedLevelName { get; internal set; }
 		public static void LoadLevel(string name) { Engine.nextLevel = name; }
 		public static void Quit() { Engine.quit = true; }
