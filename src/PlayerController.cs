@@ -46,7 +46,7 @@ public class PlayerController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		playerSpriteRenderer = gameObject.GetComponent<SpriteRenderer>() as SpriteRenderer;
+		playerSpriteRenderer = gameObject.GetComponent<SpriteRenderer>();
 		SetCharacterTexture();
 		// Characters without a blink sprite never start the blink loop.
 		if(thisCharRepos.PlayerBlink != null){
@@ -54,10 +54,10 @@ public class PlayerController : MonoBehaviour {
 		}
 
 		
-		playerBC = gameObject.GetComponent<BoxCollider2D>() as BoxCollider2D;
+		playerBC = gameObject.GetComponent<BoxCollider2D>();
 
-		playerRB = gameObject.GetComponent<Rigidbody2D>() as Rigidbody2D;
-		playerAnimator = gameObject.GetComponent<Animator>() as Animator;
+		playerRB = gameObject.GetComponent<Rigidbody2D>();
+		playerAnimator = gameObject.GetComponent<Animator>();
 	}
 	
 	// Update is called once per frame
@@ -168,7 +168,7 @@ public class PlayerController : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coll){
 		if (coll.gameObject.tag == "Collectible"){
 			// Only the most recent overlapping collectible is remembered; a tap acts on this one.
-			currentCollectibleCollidedWith = coll.gameObject.GetComponent<CollectibleController>() as CollectibleController;
+			currentCollectibleCollidedWith = coll.gameObject.GetComponent<CollectibleController>();
 		}
 	}
 
@@ -187,7 +187,7 @@ public class PlayerController : MonoBehaviour {
 		
 		// The saved value is the GameObject name written by the character selector, so a scene
 		// object with that name must exist.
-		thisCharRepos = GameObject.Find(PlayerPrefs.GetString("SelectedCharacter", "Eggy Boy")).GetComponent<PlayersTexturesRepos>() as PlayersTexturesRepos;
+		thisCharRepos = GameObject.Find(PlayerPrefs.GetString("SelectedCharacter", "Eggy Boy")).GetComponent<PlayersTexturesRepos>();
 		playerSpriteRenderer.sprite = thisCharRepos.Player;
 
 	}

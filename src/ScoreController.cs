@@ -30,7 +30,7 @@ public class ScoreController : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		scoreText = gameObject.GetComponent<Text>() as Text;
+		scoreText = gameObject.GetComponent<Text>();
 		
 	}
 	

@@ -15,7 +15,7 @@ public class SmoothCamera : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		camera = gameObject.GetComponent<Camera>() as Camera;
+		camera = gameObject.GetComponent<Camera>();
 		
 	}
 	

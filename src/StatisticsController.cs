@@ -23,7 +23,7 @@ public class StatisticsController : MonoBehaviour {
 		EggiesCollected = PlayerPrefs.GetString("OwnedCharacters", "Eggy").Split(',').Length;
 		// Items per game rounded to 3 places, e.g. 10 items over 4 games gives 2.5; no games shows
 		// 0 instead of dividing by zero.
-		AvarageScore = gamesPlayed > 0 ? Math.Round((double) collectedItems / (double) gamesPlayed,3) : 0;
+		AvarageScore = gamesPlayed > 0 ? Math.Round((double) collectedItems / gamesPlayed,3) : 0;
 		SetStatistics();
 		
 	}

@@ -9,7 +9,7 @@ public class WheelCharController : MonoBehaviour {
 	public string charName;
 	
 	void Start () {
-		GOImage = gameObject.GetComponent<Image>() as Image;
+		GOImage = gameObject.GetComponent<Image>();
 	}
 	
 	// Update is called once per frame
