@@ -155,9 +155,9 @@ public class AdsController : MonoBehaviour
             rewardedAmountLabel.text = coinsReward.ToString();
         }
 
-        int totalAdShowns = PlayerPrefs.GetInt("Rewarded_Videos_Watched", 0) + 1;
+        int totalAdsShown = PlayerPrefs.GetInt("Rewarded_Videos_Watched", 0) + 1;
 
-        PlayerPrefs.SetInt("Rewarded_Videos_Watched", totalAdShowns);
+        PlayerPrefs.SetInt("Rewarded_Videos_Watched", totalAdsShown);
 
         Facebook.Unity.FB.LogAppEvent("Rewarded_Videos_Watched", 1);
     }
@@ -174,7 +174,7 @@ public class AdsController : MonoBehaviour
     {
         ShowOptions options = new ShowOptions();
 
-        options.resultCallback = AdCallbackhandlerer;
+        options.resultCallback = AdCallbackHandler;
 
         Debug.Log("Unity Ad is " + Advertisement.IsReady().ToString() + " ready!");
 
@@ -182,7 +182,7 @@ public class AdsController : MonoBehaviour
         {
             Debug.Log("ready");
             // A null placement shows the default placement; the result goes to
-            // AdCallbackhandlerer.
+            // AdCallbackHandler.
             Advertisement.Show(null, options);
 
         }
@@ -200,7 +200,7 @@ public class AdsController : MonoBehaviour
     }
 
 
-    private void AdCallbackhandlerer(ShowResult result)
+    private void AdCallbackHandler(ShowResult result)
     {
         switch (result)
         {

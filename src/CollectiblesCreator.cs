@@ -25,7 +25,7 @@ public class CollectiblesCreator : MonoBehaviour {
 		topYPos = top.transform.position.y;
 		bottomYPos = bottom.transform.position.y;
 
-		CreateCollecriblesPool ();
+		CreateCollectiblesPool ();
 		GenerateFirstCollectible ();
 	}
 
@@ -67,7 +67,7 @@ public class CollectiblesCreator : MonoBehaviour {
 		
 	}
 
-	private void CreateCollecriblesPool() {
+	private void CreateCollectiblesPool() {
 		Collectibles = new List<GameObject> ();
 		
 		for (int i = 0; i < pooledAmount; i++) {
