@@ -17,8 +17,6 @@ public class SplashScreenRandom : MonoBehaviour {
 	public void SetSplashScreen(){
 		// The integer overload excludes the maximum, so the index is always valid, given at least
 		// one sprite.
-		var random = UnityEngine.Random.Range(0, splashScreens.Length);
-		
-		splashScreenRenderer.sprite = splashScreens[random];
+		splashScreenRenderer.sprite = splashScreens[UnityEngine.Random.Range(0, splashScreens.Length)];
 	}
 }
